@@ -37,7 +37,7 @@ public static class Program {
 
 	/// <summary>
 	/// The object with its position, y angle and, where it has a Renderer, its colour and texture
-	/// offset and texture; its audio sources; then its live children, indented.
+	/// offset and texture, or that it is hidden; its audio sources; then its live children, indented.
 	/// </summary>
 	static void Show(GameObject go, string indent) {
 		Vector3 p = go.transform.position;
@@ -47,7 +47,7 @@ public static class Program {
 			Color32 c = r.material.color;
 			Vector2 o = r.material.mainTextureOffset;
 			line += " colour (" + c.r + ", " + c.g + ", " + c.b + ")" + (o.x != 0 || o.y != 0 ? " offset (" + N(o.x) + ", " + N(o.y) + ")" : "")
-				+ (r.material.mainTexture != null ? " texture " + r.material.mainTexture.name : "");
+				+ (r.material.mainTexture != null ? " texture " + r.material.mainTexture.name : "") + (r.enabled ? "" : " hidden");
 		}
 		Console.WriteLine(line);
 		AudioSource[] sources = go.GetComponents<AudioSource>();

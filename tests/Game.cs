@@ -75,24 +75,42 @@ public class Game {
 	}
 
 	/// <summary>
-	/// Turns side x (at the cube's angle + 45 + 90x) to the triangle's heading.
+	/// Turns side x (at the cube's angle + 45 + 90x) to the triangle's heading, or to an angle.
 	/// </summary>
 	public Game Face(GameObject triangle, int side) {
-		float turn = (triangle.transform.eulerAngles.y - 45 - 90 * side - CubeAngle + 720) % 360;
+		return Face(triangle.transform.eulerAngles.y, side);
+	}
+
+	public Game Face(float heading, int side) {
+		float turn = (heading - 45 - 90 * side - CubeAngle + 720) % 360;
 		return Turn(turn > 180 ? turn - 360 : turn);
 	}
 
 	/// <summary>
-	/// Waits for the next triangle that still flies, turns a free side to it and waits for it to
-	/// dock.
+	/// Waits for the nearest triangle that still flies, once the cube is not resetting, and turns a
+	/// free side to it.
+	/// </summary>
+	public GameObject Aim() {
+		GameObject t = null;
+		Assert.True(Until(() => !State.cubeRestart && (t = Flying()) != null));
+		Face(t, Enumerable.Range(0, 4).First(x => !Big(x).activeSelf));
+		return t;
+	}
+
+	/// <summary>
+	/// Aims a free side at the next triangle and waits until it has docked.
 	/// </summary>
 	public Game Dock() {
-		GameObject t = null;
-		Assert.True(Until(() => (t = Flying()) != null));
-		int side = Enumerable.Range(0, 4).First(x => !((GameObject)typeof(Init).GetField("big" + ((x + 1) % 4 + 1)).GetValue(State)).activeSelf);
-		Face(t, side);
+		GameObject t = Aim();
 		Assert.True(Until(() => !Triangles.Contains(t)));
 		return this;
+	}
+
+	/// <summary>
+	/// The big piece that side x fills.
+	/// </summary>
+	public static GameObject Big(int side) {
+		return (GameObject)typeof(Init).GetField("big" + ((side + 1) % 4 + 1)).GetValue(State);
 	}
 
 	static GameObject Flying() {
