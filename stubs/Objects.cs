@@ -40,7 +40,7 @@ public class Object {
 	}
 
 	public static void DontDestroyOnLoad(Object target) {
-		Transform t = target is GameObject ? ((GameObject)target).transform : ((Component)target).transform;
+		Transform t = ((Component)target).transform;
 		while (t.parent != null)
 			t = t.parent;
 		t.gameObject.kept = true;
@@ -203,8 +203,6 @@ public class Transform : Component, IEnumerable {
 	public void Rotate(Vector3 eulerAngles) {
 		yaw += eulerAngles.y;
 	}
-
-	public int childCount { get { return children.Count; } }
 
 	public Transform GetChild(int index) {
 		return children[index];

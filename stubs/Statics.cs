@@ -18,7 +18,7 @@ public static class Screen {
 	public static int height { get { return 720; } }
 }
 
-public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+public enum TouchPhase { Began, Moved }
 
 public struct Touch {
 	public TouchPhase phase;
