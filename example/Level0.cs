@@ -25,7 +25,8 @@ public static class Level0 {
 		init.logo.AddComponent<ScaleObject>();
 		init.credits = New("CreditsScreen");
 		init.credits.AddComponent<ScaleX>();
-		init.back = Button<Back>("Back", null);
+		init.back = New("Back");
+		init.back.AddComponent<Back>();
 
 		init.menu = New("Menu", null, "mMenu");
 		Button<PlayButton>("Play", init.menu);
