@@ -129,14 +129,12 @@ public static class Mathf {
 
 public static class Random {
 	static System.Random draw = new System.Random();
-	static int last;
 
 	/// <summary>
 	/// Setting it starts the draws again from that seed.
 	/// </summary>
 	public static int seed {
-		get { return last; }
-		set { last = value; draw = new System.Random(value); }
+		set { draw = new System.Random(value); }
 	}
 
 	/// <summary>
