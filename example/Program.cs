@@ -37,7 +37,8 @@ public static class Program {
 
 	/// <summary>
 	/// The object with its position, y angle and, where it has a Renderer, its colour and texture
-	/// offset and texture, or that it is hidden; its audio sources; then its live children, indented.
+	/// offset and texture, or that it is hidden, as it is when its GUITexture is off; its audio
+	/// sources; then its live children, indented.
 	/// </summary>
 	static void Show(GameObject go, string indent) {
 		Vector3 p = go.transform.position;
@@ -49,7 +50,8 @@ public static class Program {
 			line += " colour (" + c.r + ", " + c.g + ", " + c.b + ")" + (o.x != 0 || o.y != 0 ? " offset (" + N(o.x) + ", " + N(o.y) + ")" : "")
 				+ (r.material.mainTexture != null ? " texture " + r.material.mainTexture.name : "") + (r.enabled ? "" : " hidden");
 		}
-		Console.WriteLine(line);
+		GUITexture g = go.GetComponent<GUITexture>();
+		Console.WriteLine(line + (g != null && !g.enabled ? " hidden" : ""));
 		AudioSource[] sources = go.GetComponents<AudioSource>();
 		for (int i = 0; i < sources.Length; i++)
 			Console.WriteLine(indent + "  audio " + i + " volume " + N(sources[i].volume) + (sources[i].isPlaying ? " playing" : " silent") + (sources[i].mute ? " muted" : ""));
