@@ -1,6 +1,6 @@
 // Stand-in for the Unity 4 engine's components (nothing is drawn or heard): Renderer, Material,
 // LineRenderer, Collider, AudioSource, Animation, GUITexture and the textures keep the state that
-// the scripts set and read; clips run for the lengths that level 0 gives them.
+// the scripts read back or the start shows; clips run for the lengths that level 0 gives them.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -15,7 +15,7 @@ public class Texture2D : Texture {
 public class Material : Object {
 	public Color color = Color.white;
 	public Texture mainTexture;
-	public Vector2 mainTextureOffset, mainTextureScale = new Vector2(1, 1);
+	public Vector2 mainTextureOffset;
 
 	public void SetColor(string propertyName, Color value) {
 		color = value;
@@ -26,7 +26,6 @@ public class Material : Object {
 	}
 
 	public void SetTextureScale(string propertyName, Vector2 scale) {
-		mainTextureScale = scale;
 	}
 
 	internal Material Copy() {
@@ -46,16 +45,7 @@ public class Renderer : Component {
 }
 
 public class LineRenderer : Renderer {
-	public Vector3[] positions = new Vector3[2];
-
 	public void SetPosition(int index, Vector3 position) {
-		positions[index] = position;
-	}
-
-	internal override Component Copy(GameObject to) {
-		LineRenderer l = (LineRenderer)base.Copy(to);
-		l.positions = (Vector3[])positions.Clone();
-		return l;
 	}
 }
 
