@@ -88,7 +88,7 @@ public class collision : MonoBehaviour {
 		foreach (GameObject x in allTr) {
 			// The link line points at the last other piece found within 100 units. If there is
 			// none, it keeps its previous endpoints.
-			if(x.transform!=transform && Vector3.Distance(x.transform.position, transform.position)<100){
+			if(x.transform!=triangle.transform && Vector3.Distance(x.transform.position, transform.position)<100){
 				triangle.transform.GetChild (3).GetComponent<LineRenderer> ().SetPosition (0, new Vector3(x.transform.localPosition.x, -2, x.transform.localPosition.z));
 				triangle.transform.GetChild (3).GetComponent<LineRenderer> ().SetPosition (1, new Vector3(triangle.transform.localPosition.x, -2, triangle.transform.localPosition.z));
 			}
