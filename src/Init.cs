@@ -258,9 +258,9 @@ public class Init : MonoBehaviour {
 			Destroy(trikampis);
 		}
 
-		// Positions, scale and rotation are set on the obj template itself, not on the instance
-		// Instantiate returns.
-		Instantiate(obj);
+		// Positions, scale and rotation are worked out on the obj template, and the new instance
+		// takes them at the end. Until then it holds the previous spawn's place for the check below.
+		GameObject clone = (GameObject)Instantiate(obj);
 		obj.transform.localScale = new Vector3(210, 210, 210);
 		if (GameObject.FindGameObjectsWithTag("trCont").Length > 1){
 			// Keeps choosing random angles until the template is at least 3 units from the last
@@ -281,6 +281,9 @@ public class Init : MonoBehaviour {
 		
 		Quaternion newRotation = Quaternion.LookRotation(targetDir);
 		obj.transform.rotation = newRotation;
+		clone.transform.position = obj.transform.position;
+		clone.transform.rotation = obj.transform.rotation;
+		clone.transform.localScale = obj.transform.localScale;
 		playing=true;
 
 	}

@@ -20,6 +20,7 @@ public class AdTests {
 	public void AGameOverThatCallsForAnAdShowsOneAndAVideoMutesTheSound() {
 		Game game = new Game().Do("wait 1\ntap Play");
 		Ads.skaitliukas = 4;
+		game.Aim(45);
 		Assert.True(Until(() => Shown("GameOver")));
 		Assert.Matches("(Chartboost|AppLovin): interstitial shown", game.Printed);
 		Assert.Equal(1, Ads.skaitliukas);
@@ -38,6 +39,7 @@ public class AdTests {
 	public void AGameOverShowsAnAdAboveFourAndNotBefore(int counter, bool ad) {
 		Game game = new Game().Do("wait 1\ntap Play");
 		Ads.skaitliukas = counter;
+		game.Aim(45);
 		Assert.True(Until(() => Shown("GameOver")));
 		Assert.Equal(ad, game.Printed.Contains("interstitial shown"));
 		Assert.Equal(ad ? 1 : counter, Ads.skaitliukas);

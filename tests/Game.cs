@@ -88,12 +88,12 @@ public class Game {
 
 	/// <summary>
 	/// Waits for the nearest triangle that still flies, once the cube is not resetting, and turns a
-	/// free side to it.
+	/// free side to it, or past it by off degrees: 45 puts a corner on it.
 	/// </summary>
-	public GameObject Aim() {
+	public GameObject Aim(float off = 0) {
 		GameObject t = null;
 		Assert.True(Until(() => !State.cubeRestart && (t = Flying()) != null));
-		Face(t, Enumerable.Range(0, 4).First(x => !Big(x).activeSelf));
+		Face(t.transform.eulerAngles.y - off, Enumerable.Range(0, 4).First(x => !Big(x).activeSelf));
 		return t;
 	}
 

@@ -73,6 +73,7 @@ public class MenuTests {
 		game.Do("tap More\nwait 1\ntap Play");
 		Assert.True(Until(() => Shown("Pause")));
 		State.score = 42;
+		game.Aim(45);
 		Assert.True(Until(() => Shown("GameOver")));
 		game.Do("wait 1\ntap Twitter");
 		Assert.Matches(@"Open URL: http://twitter.com/intent/tweet\?text=Beat\+my\+score\+of\+42\+in\+\w+\.\+Check\+%40\w+\+%23\w+\+%23android\+%23GooglePlay\+%23app\+market://details\?id=", game.Printed);

@@ -10,12 +10,11 @@ public class PlayRuleTests {
 	[InlineData(350, 5, true)]
 	[InlineData(350, 6, false)]
 	public void ASideMatchesWithinFifteenDegreesAcrossTheSeam(float heading, float side, bool docks) {
-		Game game = new Game().Do("wait 1");
+		Game game = new Game().Do("wait 1\ntap Play");
 		Vector3 at = new Vector3(11 * Mathf.Sin(heading * Mathf.Deg2Rad), 1, 11 * Mathf.Cos(heading * Mathf.Deg2Rad));
-		State.obj.transform.position = at;
-		State.obj.transform.rotation = Quaternion.LookRotation(at - State.cube.transform.position);
-		game.Do("tap Play");
 		Assert.True(Until(() => Triangles.Length > 0));
+		Triangles[0].transform.position = at;
+		Triangles[0].transform.rotation = Quaternion.LookRotation(at - State.cube.transform.position);
 		game.Face(side, 0);
 		Assert.True(Until(() => State.score > 0 || State.paused));
 		Assert.Equal(docks, State.score == 1);

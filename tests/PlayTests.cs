@@ -28,8 +28,10 @@ public class PlayTests {
 	[Fact]
 	public void TrianglesComeOnTheTimerElevenFromTheCubeFacingAway() {
 		Game game = new Game().Do("wait 1\ntap Play");
+		Random.seed = 1;
 		Assert.True(Until(() => Triangles.Length > 0));
 		GameObject first = Triangles[0];
+		float heading = first.transform.eulerAngles.y;
 		game.Aim();
 		float second = 1 / 60f + Seconds(() => Triangles.Any(t => t != first));
 		GameObject two = Triangles.Last();
@@ -42,6 +44,10 @@ public class PlayTests {
 			Assert.InRange(Vector3.Distance(t.transform.position, State.cube.transform.position), 9, 11);
 			Assert.Equal(Quaternion.LookRotation(away).eulerAngles.y, t.transform.eulerAngles.y, 2);
 		}
+		new Game().Do("wait 1\ntap Play");
+		Random.seed = 2;
+		Assert.True(Until(() => Triangles.Length > 0));
+		Assert.NotEqual(heading, Triangles[0].transform.eulerAngles.y);
 	}
 
 	[Fact]
@@ -61,10 +67,8 @@ public class PlayTests {
 	[Fact]
 	public void ATriangleTurnedToAFreeSideDocksAndScores() {
 		Game game = new Game().Do("wait 1\ntap Play");
-		Assert.True(Until(() => Triangles.Length > 0));
-		GameObject t = Triangles[0];
-		Assert.Equal(0, t.transform.eulerAngles.y);
-		game.Do("swipe 740 360 0 10\nwait 0.1");
+		GameObject t = game.Aim();
+		game.Do("wait 0.1");
 		Assert.Equal(new Color32(255, 255, 255, 255), Colour(t.transform.GetChild(6).GetChild(0).gameObject));
 		Assert.True(Until(() => !Triangles.Contains(t)));
 		Assert.Equal(1, State.score);
@@ -117,7 +121,8 @@ public class PlayTests {
 	[Fact]
 	public void ATriangleOnACornerOfTheEmptyCubeEndsTheRound() {
 		Game game = new Game().Do("wait 1\ntap Play");
-		Assert.True(Until(() => Shown("Pause")) && Until(() => !Shown("Pause")));
+		game.Aim(45);
+		Assert.True(Until(() => !Shown("Pause")));
 		game.Do("wait 0.2");
 		Assert.True(State.cube.transform.GetChild(0).GetComponent<Animation>().IsPlaying("gameover"));
 		Assert.True(Source(5).isPlaying);

@@ -19,12 +19,12 @@ public class RoundTests {
 		Assert.InRange(swing.Max(), 0.8f, 0.81f);
 		game.Do("touch 640 360");
 		Assert.False(Shown("Finger"));
-		GameObject t = null;
-		Assert.True(Until(() => (t = Triangles.FirstOrDefault()) != null && Distance(t) < 6.3f));
+		GameObject t = game.Aim(45);
+		Assert.True(Until(() => Distance(t) < 6.3f));
 		game.Do("wait 2");
 		Assert.InRange(Distance(t), 6.2f, 6.3f);
 		Assert.True(Shown("Blink"));
-		game.Do("swipe 740 360 0 10\nwait 0.1");
+		game.Face(t, 0).Do("wait 0.1");
 		Assert.Equal(new Color32(255, 255, 255, 255), Colour(t.transform.GetChild(6).GetChild(0).gameObject));
 		Assert.True(Until(() => !Triangles.Contains(t)));
 		Assert.Equal(1, State.score);
@@ -59,7 +59,7 @@ public class RoundTests {
 		Assert.True(!Shown("PauseMenu") && Shown("Tts"));
 		Assert.Equal(at, t.transform.position);
 		game.Do("touch 640 360\nwait 0.5\nswipe 740 360 0 10");
-		Assert.True(Distance(t) < at.z - 1);
+		Assert.True(Distance(t) < at.magnitude - 1);
 		Assert.Equal(325.7f, CubeAngle, 1);
 		Assert.True(Shown("Pause") && !Shown("Tts"));
 		Assert.True(t.transform.GetChild(0).GetComponent<collision>().enabled);
@@ -70,9 +70,10 @@ public class RoundTests {
 		Assert.True(Until(() => Shown("Pause")));
 		State.score = 3;
 		State.handleScore(3);
-		if (from == "GameOver")
+		if (from == "GameOver") {
+			game.Aim(45);
 			Assert.True(Until(() => Shown("GameOver")) && Until(() => !State.effect.GetComponent<Animation>().IsPlaying("end_effect")));
-		else
+		} else
 			game.Do("wait 3\ntap Pause");
 		return game;
 	}
