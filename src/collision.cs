@@ -42,12 +42,12 @@ public class collision : MonoBehaviour {
 	void Update () {
 		// Counts sides that failed to line up. It only reaches 4 when no side matched, because a
 		// match resets it and breaks out of the loop.
-		int backup=0;
+		int missed=0;
 		for (int x = 0; x < 4; x++) {
 			// Side x sits at cube yaw + 45 + 90*x. Side x is paired with big(x+2), wrapping round,
 			// so x==3 pairs with big1. The same pairing is used when docking below.
 			if(getCubeAndTriangle(convertAngle(cube.transform.eulerAngles.y+45+90*x))){
-				backup=0;
+				missed=0;
 				// A matching side whose big slot is still free turns the piece white. When the
 				// tutorial pref is 0, the piece advances only in this case or while triggered is
 				// false.
@@ -70,11 +70,11 @@ public class collision : MonoBehaviour {
 				}
 				break;
 			}
-			backup++;
+			missed++;
 		}
 		// No side is aligned, so the piece goes back to the normal colour. When the tutorial pref
 		// is 0 the blink hint is shown.
-		if(backup==4){
+		if(missed==4){
 			if(PlayerPrefs.GetInt("tutorial")==0){
 				if(!triggered){
 					float distCovered=GameObject.FindGameObjectWithTag("init").GetComponent<Init>().speed*Time.deltaTime;
@@ -127,26 +127,26 @@ public class collision : MonoBehaviour {
 				// Touching an already placed big piece counts as a failure. The penalty equals the
 				// number of active big pieces, and each of them blinks and loses its back piece.
 				if(other.gameObject==big1 || other.gameObject==big2 || other.gameObject==big3 || other.gameObject==big4){
-					int backup=0;
+					int lost=0;
 					if(big1.activeSelf){
 						big1.transform.GetComponent<mirksejimas>().mirkseti(GameObject.FindGameObjectWithTag("init").GetComponent<Init>().jointCol[GameObject.FindGameObjectWithTag("dd").GetComponent<DontDestroy>().whichCol],Color.white);
 						backbig1.SetActive(false);
-						backup++;
+						lost++;
 					}
 					if(big2.activeSelf){
 						big2.transform.GetComponent<mirksejimas>().mirkseti(GameObject.FindGameObjectWithTag("init").GetComponent<Init>().jointCol[GameObject.FindGameObjectWithTag("dd").GetComponent<DontDestroy>().whichCol],Color.white);
 						backbig2.SetActive(false);
-						backup++;
+						lost++;
 					}
 					if(big3.activeSelf){
 						big3.transform.GetComponent<mirksejimas>().mirkseti(GameObject.FindGameObjectWithTag("init").GetComponent<Init>().jointCol[GameObject.FindGameObjectWithTag("dd").GetComponent<DontDestroy>().whichCol],Color.white);
 						backbig3.SetActive(false);
-						backup++;
+						lost++;
 					}
 					if(big4.activeSelf){
 						big4.transform.GetComponent<mirksejimas>().mirkseti(GameObject.FindGameObjectWithTag("init").GetComponent<Init>().jointCol[GameObject.FindGameObjectWithTag("dd").GetComponent<DontDestroy>().whichCol],Color.white);
 						backbig4.SetActive(false);
-						backup++;
+						lost++;
 					}
 					// A failure while combo is 4 or more counts as one roller step. Two such steps
 					// followed by a later combo of 4 or more unlock the roller achievement.
@@ -165,7 +165,7 @@ public class collision : MonoBehaviour {
 					GameObject.FindGameObjectWithTag( "init").GetComponent<Init>().combo10=false;
 					GameObject.FindGameObjectWithTag( "init").GetComponent<Init>().triangles50=0;
 					GameObject.FindGameObjectWithTag("dd").GetComponent<soundFade>().PlayFail();
-					GameObject.FindGameObjectWithTag("init").GetComponent<Init>().score-=backup;
+					GameObject.FindGameObjectWithTag("init").GetComponent<Init>().score-=lost;
 					// Clamped at zero. For example, a score of 2 minus 3 active pieces gives 0,
 					// not -1.
 					GameObject.FindGameObjectWithTag( "init").GetComponent<Init>().score=Mathf.Max( GameObject.FindGameObjectWithTag( "init").GetComponent<Init>().score,0);
@@ -183,18 +183,18 @@ public class collision : MonoBehaviour {
 						GameObject.FindGameObjectWithTag("init").GetComponent<Init>().restartTriangle(null);
 					}
 				}	else {
-					int backup=0;
-					// backup is incremented before the test and reset on a match. It therefore
+					int missed=0;
+					// missed is incremented before the test and reset on a match. It therefore
 					// ends at 4 only when no side lined up.
 					for (int x = 0; x < 4; x++) {
-						backup++;
+						missed++;
 						if(getCubeAndTriangle(convertAngle(cube.transform.eulerAngles.y+45+90*x))){
 							GameObject.FindGameObjectWithTag("init").GetComponent<Init>().triangles50++;
 							if(GameObject.FindGameObjectWithTag("init").GetComponent<Init>().triangles50==50){
 								PlayGameServices.unlockAchievement("YOUR_ACHIEVEMENT_ID_TRIANGLES_50", true);
 							}
 							GameObject.FindGameObjectWithTag( "init").GetComponent<Init>().score+=GameObject.FindGameObjectWithTag( "init").GetComponent<Init>().incre;
-							backup=0;
+							missed=0;
 							GameObject.FindGameObjectWithTag("dd").GetComponent<soundFade>().PlayConnect();
 
 							// Docking on side x fills big(x+2), wrapping round, together with its
@@ -280,7 +280,7 @@ public class collision : MonoBehaviour {
 							break;
 						}
 					}
-					if(backup==4){
+					if(missed==4){
 						// The piece matched no side and the cube is empty. With a nonzero tutorial
 						// pref this ends the game: all pieces stop and explode, and score
 						// achievements are checked. With pref 0 the board is cleared and a new
@@ -336,7 +336,7 @@ public class collision : MonoBehaviour {
 								backbig4.SetActive(false);
 								GameObject.FindGameObjectWithTag("init").GetComponent<Init>().restartTriangle(null);
 							}
-						}	else if(backup==4){
+						}	else if(missed==4){
 							// Misaligned with at least one slot filled counts as a failure. It
 							// uses the same penalty rules as touching a big piece, including the
 							// roller step and the failure streak.
@@ -351,30 +351,30 @@ public class collision : MonoBehaviour {
 								PlayGameServices.unlockAchievement("YOUR_ACHIEVEMENT_ID_FAIL_10", true);
 							}
 							GameObject.FindGameObjectWithTag( "init").GetComponent<Init>().combo10=false;
-							int coup=0;
+							int lost=0;
 							if(big1.activeSelf){
 								big1.transform.GetComponent<mirksejimas>().mirkseti(GameObject.FindGameObjectWithTag("init").GetComponent<Init>().jointCol[GameObject.FindGameObjectWithTag("dd").GetComponent<DontDestroy>().whichCol],Color.white);
 								backbig1.SetActive(false);
-								coup++;
+								lost++;
 							}
 							if(big2.activeSelf){
 								big2.transform.GetComponent<mirksejimas>().mirkseti(GameObject.FindGameObjectWithTag("init").GetComponent<Init>().jointCol[GameObject.FindGameObjectWithTag("dd").GetComponent<DontDestroy>().whichCol],Color.white);
 								backbig2.SetActive(false);
-								coup++;
+								lost++;
 							}
 							if(big3.activeSelf){
 								big3.transform.GetComponent<mirksejimas>().mirkseti(GameObject.FindGameObjectWithTag("init").GetComponent<Init>().jointCol[GameObject.FindGameObjectWithTag("dd").GetComponent<DontDestroy>().whichCol],Color.white);
 								backbig3.SetActive(false);
-								coup++;
+								lost++;
 							}
 							if(big4.activeSelf){
 								big4.transform.GetComponent<mirksejimas>().mirkseti(GameObject.FindGameObjectWithTag("init").GetComponent<Init>().jointCol[GameObject.FindGameObjectWithTag("dd").GetComponent<DontDestroy>().whichCol],Color.white);
 								backbig4.SetActive(false);
-								coup++;
+								lost++;
 							}
-							// coup is the number of filled slots being lost. For example, 2 active
+							// lost counts the filled slots that are emptied. For example, 2 active
 							// pieces take 2 points off, and the result is clamped at zero below.
-							GameObject.FindGameObjectWithTag("init").GetComponent<Init>().score-=coup;
+							GameObject.FindGameObjectWithTag("init").GetComponent<Init>().score-=lost;
 							GameObject.FindGameObjectWithTag( "init").GetComponent<Init>().score=Mathf.Max( GameObject.FindGameObjectWithTag( "init").GetComponent<Init>().score,0);
 							GameObject.FindGameObjectWithTag( "init").GetComponent<Init>().handleScore(GameObject.FindGameObjectWithTag( "init").GetComponent<Init>().score);
 							for(int a=1;a<5;a++){
