@@ -243,11 +243,10 @@ public class Init : MonoBehaviour {
 	/// </summary>
 	Vector2 GetUnitOncircle(float angleDegrees, float radius){
 		float x=0; float y=0; float rotate=0;
-		rotate = angleDegrees*Mathf.PI/180;
+		rotate = angleDegrees*Mathf.Deg2Rad;
 		x = radius * Mathf.Cos(rotate);
 		y = radius * Mathf.Sin(rotate);
-		Vector2 ret = new Vector2(x, y);
-		return ret;
+		return new Vector2(x, y);
 	}
 	
 	/// <summary>
