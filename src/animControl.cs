@@ -114,16 +114,15 @@ public class animControl : MonoBehaviour {
 					////////RESET SCORES
 					GameObject.FindGameObjectWithTag("init").GetComponent<Init>().scores[0].SetActive(true);
 					GameObject.FindGameObjectWithTag("init").GetComponent<Init>().scores[1].SetActive(true);
-					int prev = 0;
 					// Sets all five digits of both score displays to 0. FindGameObjectsWithTag
 					// order does not matter because both entries get the same value.
 					for(int i = 0; i < 2; i++)
 					{
-						GameObject.FindGameObjectsWithTag("scores")[i].transform.GetChild(0).GetComponent<handleScore>().scoreHandle(prev);
-						GameObject.FindGameObjectsWithTag("scores")[i].transform.GetChild(1).GetComponent<handleScore>().scoreHandle(prev);
-						GameObject.FindGameObjectsWithTag("scores")[i].transform.GetChild(2).GetComponent<handleScore>().scoreHandle(prev);
-						GameObject.FindGameObjectsWithTag("scores")[i].transform.GetChild(3).GetComponent<handleScore>().scoreHandle(prev);
-						GameObject.FindGameObjectsWithTag("scores")[i].transform.GetChild(4).GetComponent<handleScore>().scoreHandle(prev);
+						GameObject.FindGameObjectsWithTag("scores")[i].transform.GetChild(0).GetComponent<handleScore>().scoreHandle(0);
+						GameObject.FindGameObjectsWithTag("scores")[i].transform.GetChild(1).GetComponent<handleScore>().scoreHandle(0);
+						GameObject.FindGameObjectsWithTag("scores")[i].transform.GetChild(2).GetComponent<handleScore>().scoreHandle(0);
+						GameObject.FindGameObjectsWithTag("scores")[i].transform.GetChild(3).GetComponent<handleScore>().scoreHandle(0);
+						GameObject.FindGameObjectsWithTag("scores")[i].transform.GetChild(4).GetComponent<handleScore>().scoreHandle(0);
 					}
 					foreach(Transform btn in GameObject.FindGameObjectWithTag("init").GetComponent<Init>().menu.transform)
 					{
