@@ -61,11 +61,11 @@ public class Retry : MonoBehaviour {
 		GameObject.FindGameObjectWithTag("init").GetComponent<Init>().animControl.GetComponent<animControl>().enabled = true;
 		GameObject.FindGameObjectWithTag("init").GetComponent<Init>().animControl.GetComponent<animControl>().gameOver = false;
 		GameObject.FindGameObjectWithTag("init").GetComponent<Init>().animControl.GetComponent<animControl>().retryPressed = true;
-		int ctmp = GameObject.FindGameObjectWithTag("dd").GetComponent<DontDestroy>().whichCol;
+		int lastCol = GameObject.FindGameObjectWithTag("dd").GetComponent<DontDestroy>().whichCol;
 		// Random.Range with ints excludes the max, so the index is 0..5. The loop repeats until it
 		// differs from the last colour.
 		GameObject.FindGameObjectWithTag("dd").GetComponent<DontDestroy>().whichCol = Random.Range(0,6);
-		while(ctmp == GameObject.FindGameObjectWithTag("dd").GetComponent<DontDestroy>().whichCol)
+		while(lastCol == GameObject.FindGameObjectWithTag("dd").GetComponent<DontDestroy>().whichCol)
 			GameObject.FindGameObjectWithTag("dd").GetComponent<DontDestroy>().whichCol = Random.Range(0,6);
 		GameObject.FindGameObjectWithTag("init").GetComponent<Init>().effect.transform.GetChild(0).transform.renderer.material.SetColor("_Color", GameObject.FindGameObjectWithTag("init").GetComponent<Init>().mainCol[GameObject.FindGameObjectWithTag("dd").GetComponent<DontDestroy>().whichCol]);
 		GameObject.FindGameObjectWithTag("init").GetComponent<Init>().effect.SetActive(true);
