@@ -278,8 +278,7 @@ public class Init : MonoBehaviour {
 		// The rotation makes the object face directly away from the cube's centre.
 		Vector3 targetDir = (obj.transform.position - cube.transform.position).normalized;
 		
-		Quaternion newRotation = Quaternion.LookRotation(targetDir);
-		obj.transform.rotation = newRotation;
+		obj.transform.rotation = Quaternion.LookRotation(targetDir);
 		clone.transform.position = obj.transform.position;
 		clone.transform.rotation = obj.transform.rotation;
 		clone.transform.localScale = obj.transform.localScale;
