@@ -108,7 +108,7 @@ public struct Color32 {
 }
 
 public static class Mathf {
-	public const float PI = (float)Math.PI;
+	const float PI = (float)Math.PI;
 	public const float Deg2Rad = PI / 180;
 	public const float Rad2Deg = 180 / PI;
 
